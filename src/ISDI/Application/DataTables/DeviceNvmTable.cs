@@ -1,4 +1,3 @@
-using Middleware.IsdiMessageProto;
 
 namespace Middleware
 {

@@ -1,0 +1,10 @@
+namespace IAStorCommon
+{
+	/// <summary>
+	/// Strip size enumeration
+	/// </summary>
+	public enum StripSize
+	{
+		StripSize_2K
+	};
+}
