@@ -441,7 +441,6 @@ namespace Middleware
     /// </summary>
     public class DeviceNVCacheTable : DeviceTable
     {
-        public string serialNo;
         public uint accelVolHandle;
         public uint volUsedAsCache;
         public uint cacheSize;
@@ -839,7 +838,6 @@ namespace Middleware
 		public VolumeActionValidate validate;
         public ClonenGoSetting cngSetting;
         public uint cngMaster;
-        public ActionType actionType;
         public bool isNvCacheVolCreate;        
 
 		public VolumeActionCreateModify()

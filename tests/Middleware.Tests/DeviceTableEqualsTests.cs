@@ -28,4 +28,27 @@ public class DeviceTableEqualsTests
         Assert.False(disk.Equals(notExported));
         Assert.False(disk.Equals(otherSerial));
     }
+
+    [Fact]
+    public void EqualsComparesSerialOfCacheTables()
+    {
+        DeviceNVCacheTable cache = new DeviceNVCacheTable { deviceHandle = 7, serialNo = "CVPR1234" };
+        DeviceNVCacheTable otherCache = new DeviceNVCacheTable { deviceHandle = 7, serialNo = "CVPR5678" };
+        DeviceNvmTable nvm = new DeviceNvmTable { deviceHandle = 8, serialNo = "CVPR1234" };
+        DeviceNvmTable otherNvm = new DeviceNvmTable { deviceHandle = 8, serialNo = "CVPR5678" };
+
+        Assert.False(cache.Equals(otherCache));
+        Assert.False(nvm.Equals(otherNvm));
+        Assert.Equal("CVPR1234", ((DeviceTable)nvm).serialNo);
+    }
+
+    [Fact]
+    public void CreateActionKeepsItsTypeAsBaseAction()
+    {
+        VolumeActionCreateModify create = new VolumeActionCreateModify { name = "Mirror", raidLevel = RaidLevel.Raid_1 };
+        create.actionType = ActionType.VolumeActionCreate;
+
+        Middleware.Action action = create;
+        Assert.Equal(ActionType.VolumeActionCreate, action.actionType);
+    }
 }

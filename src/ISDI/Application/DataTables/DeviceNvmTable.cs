@@ -10,7 +10,6 @@ namespace Middleware
 
     public class DeviceNvmTable : DeviceTable
     {
-        public string serialNo;
         public string partNo;
         public string volumeName;
         public NvmHealth nvmHealth;
