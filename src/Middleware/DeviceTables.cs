@@ -778,8 +778,6 @@ namespace Middleware
         {
             actionType = ActionType.DiskActionInvalid;
             handle = 0;
- actionType  = ActionType.DiskActionInvalid;
- handle      = 0;
         }
 
 	}
