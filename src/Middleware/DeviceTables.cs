@@ -971,9 +971,9 @@ namespace Middleware
 		{
 			minDisks = 0;
 			maxDisks = 0;
- defaultStripSize = StripSize.StripSize_2K;
- defaultDomainsOrMirrors = 0;
- text = "";
+			defaultStripSize = StripSize.StripSize_2K;
+			defaultDomainsOrMirrors = 0;
+			text = "";
 			supported = false;
 			evenDiskCount = false;
 			oddDiskCount = false; 
