@@ -506,7 +506,7 @@ namespace Middleware
     };
 
 	/// <summary>
-	/// Device Device Table
+	/// Device Disk Table
 	/// </summary>
 	public class DeviceDiskTable : DeviceTable
 	{
